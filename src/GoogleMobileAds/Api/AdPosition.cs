@@ -1,0 +1,15 @@
+#region
+
+#endregion
+
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Screen edge the banner is anchored to.
+    /// </summary>
+    public enum AdPosition
+    {
+        Top,
+        Bottom
+    }
+}
