@@ -13,7 +13,7 @@ namespace UnityEngine
     // The host's side of the engine: it registers the scene builders and drives the frames.
     public static class Engine
     {
-        public const int FramesPerSecond = 60;
+        private const int FramesPerSecond = 60;
         internal const float FixedStep = 0.02f;
         internal static readonly List<GameObject> scene = new List<GameObject>();
         public static readonly Dictionary<string, Action> sceneBuilders = new Dictionary<string, Action>();
