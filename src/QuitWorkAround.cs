@@ -11,6 +11,7 @@ public class QuitWorkAround{
         {
                 AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
                 jo.Call<bool>("moveTaskToBack", true);
+                jo.Dispose();
         }
 	}
 }
