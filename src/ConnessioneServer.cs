@@ -123,9 +123,8 @@ public class ConnessioneServer : MonoBehaviour {
 		authFallitaRenderer.color = originalColor;
 		authRiuscitaRenderer.color = originalColor;
 		googlePlayGameLogoRend.color = originalColorGoogleGameLogo;
-		// These must match maxCounterFailure and maxCounterSuccess set in Start.
-		counterVisFailure = 4;
-		counterVisSuccess = 2;
+		counterVisFailure = maxCounterFailure;
+		counterVisSuccess = maxCounterSuccess;
 		dirAlpha = 1.0f;
 	}
 	
