@@ -150,7 +150,7 @@ public class GameCtrl : MonoBehaviour {
 				colpitoParticleSystemGreen.Clear();
 				// All four effects move to the bird's position before they play, so the burst
 				// appears where the hit landed.
-				colpitoParticleSystemRed.transform.position = colpitoParticleSystemGreen.transform.position = colpitoParticleSystemYellow.transform.position = colpitoParticleSystemBlu.transform.position = colpitoParticleSystemRed.transform.position=uccelloCtrl.transform.position;
+				colpitoParticleSystemRed.transform.position = colpitoParticleSystemGreen.transform.position = colpitoParticleSystemYellow.transform.position = colpitoParticleSystemBlu.transform.position = uccelloCtrl.transform.position;
 				
 				colpitoParticleSystemRed.Play();
 				colpitoParticleSystemYellow.Play();
@@ -240,7 +240,7 @@ public class GameCtrl : MonoBehaviour {
 	/// </summary>
 	private void updateCifre(int cifra){
 	
-		char[] tmp = (string.Empty + cifra).ToCharArray();
+		char[] tmp = cifra.ToString().ToCharArray();
 		if(tmp.Length == 1){
 				//unità
 				cifra1.sprite = getNumberTexture(tmp[0]);

@@ -44,7 +44,7 @@ public class RecordCtrl : MonoBehaviour
                 // Only values of 1 to 3 characters change sprites. Shorter values leave the higher
                 // digits as they were. Example: 42 sets the tens to 4 and the units to 2, and the
                 // hundreds keep their sprite.
-                char[] tmp = (string.Empty + cifra).ToCharArray();
+                char[] tmp = cifra.ToString().ToCharArray();
                 if (tmp.Length == 1)
                 {
                         //unità
