@@ -68,10 +68,10 @@ public class MainSceeneScriptCtrl : MonoBehaviour {
 				array1.Add(colpitoParticleSystemYellow);
 				array1.Add(colpitoParticleSystemGreen);
 			
-				ParticleSystem blu1 =  ParticleSystem.Instantiate(colpitoParticleSystemBlu) as ParticleSystem;
-				ParticleSystem red1 = ParticleSystem.Instantiate(colpitoParticleSystemRed) as ParticleSystem;
-				ParticleSystem yell1 = ParticleSystem.Instantiate(colpitoParticleSystemYellow) as ParticleSystem;
-				ParticleSystem green1 = ParticleSystem.Instantiate(colpitoParticleSystemGreen) as ParticleSystem;
+				ParticleSystem blu1 =  ParticleSystem.Instantiate(colpitoParticleSystemBlu);
+				ParticleSystem red1 = ParticleSystem.Instantiate(colpitoParticleSystemRed);
+				ParticleSystem yell1 = ParticleSystem.Instantiate(colpitoParticleSystemYellow);
+				ParticleSystem green1 = ParticleSystem.Instantiate(colpitoParticleSystemGreen);
 			
 				ArrayList array2 = new ArrayList ();
 				array2.Add(blu1);
@@ -79,8 +79,7 @@ public class MainSceeneScriptCtrl : MonoBehaviour {
 				array2.Add(yell1);
 				array2.Add(green1);
 				
-				ArrayList[] secondArray = new ArrayList[]{array1,array2};
-				this.partSysArray = new CircularArray<ArrayList> (secondArray);
+				this.partSysArray = new CircularArray<ArrayList> (new ArrayList[]{array1,array2});
 
 		}
 
