@@ -70,9 +70,8 @@ public class BtnsCtrl : MonoBehaviour
 				// isEnabled blocks repeat clicks until the delayed action has run.
 				if (isEnabled) {
 						abbassaLaMusica = true;
-						float timer = 0.8f;
 						isEnabled = false;
-						StartCoroutine (WaitAndClick (timer));
+						StartCoroutine (WaitAndClick (0.8f));
 				}
 		}
     

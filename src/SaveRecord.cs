@@ -22,7 +22,7 @@ public class SaveRecord : MonoBehaviour
                                 // only if the user is already signed in.
                                 if (GooglePlayGameHelper.isAuthenticated())
                                 {
-                                        GooglePlayGameHelper.getInstance(FindObjectOfType<ConnessioneServer>()).saveRecord(connessioneServer, record);
+                                        GooglePlayGameHelper.getInstance(connessioneServer).saveRecord(connessioneServer, record);
                                 }
                         }
                 }
