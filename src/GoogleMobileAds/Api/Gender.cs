@@ -1,7 +1,3 @@
-#region
-
-#endregion
-
 namespace GoogleMobileAds.Api
 {
     // Text label describing gender targeting. This allows ads with a gender targeting option to be 

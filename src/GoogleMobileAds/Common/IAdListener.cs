@@ -1,7 +1,3 @@
-#region
-
-#endregion
-
 namespace GoogleMobileAds.Common
 {
     /// <summary>

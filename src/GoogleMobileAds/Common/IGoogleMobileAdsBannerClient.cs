@@ -1,8 +1,4 @@
-#region
-
 using GoogleMobileAds.Api;
-
-#endregion
 
 namespace GoogleMobileAds.Common
 {

@@ -1,9 +1,3 @@
-#region
-
-
-
-#endregion
-
 using GoogleMobileAds.Api;
 
 namespace GoogleMobileAds.Common
