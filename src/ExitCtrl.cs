@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /**
- * ExitQuitWorkAround
+ * ExitCtrl
  * Classe per gestire l'uscita dall'applicazione,
  */
 public class ExitCtrl : MonoBehaviour
